@@ -29,7 +29,7 @@ public class AnimationConfigData
 		{
 			return;
 		}
-		_animationConfig = JsonMapper.ToObject<List<CCAnimationData>> (animationConfigText.text, false);
+		_animationConfig = JsonMapper.ToObject<List<CCAnimationData>> (animationConfigText.text);
 		_animationDictionary = new Dictionary<string, CCAnimationData> ();
 		foreach (CCAnimationData animationData in _animationConfig)
 		{
