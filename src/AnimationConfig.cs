@@ -348,7 +348,7 @@ public class AnimationConfig {
 	public static readonly CCAnimationData END02_03_B                      = new CCAnimationData ("end02_03", string.Empty, UnityEngine.WrapMode.Once, 0f, "player01@end02_03");                                   
 	public static readonly CCAnimationData END01_POSITION_B                = new CCAnimationData ("end01_position", string.Empty, UnityEngine.WrapMode.Once, 0f, "player01@end01_position");                        
 	public static readonly CCAnimationData END02_POSITION_B                = new CCAnimationData ("end02_position", string.Empty, UnityEngine.WrapMode.Once, 0f, "player01@end02_position");                        
-	public static readonly CCAnimationData SHOW_STANDBY_B                  = new CCAnimationData ("show_standby", string.Empty, UnityEngine.WrapMode.Once, 0f, " player01@show_standby");                             
+	public static readonly CCAnimationData SHOW_STANDBY_B                  = new CCAnimationData ("show_standby", string.Empty, UnityEngine.WrapMode.Once, 0f, "player01@show_standby");                             
 	public static readonly CCAnimationData SHOW_POSE_B                     = new CCAnimationData ("show_pose", string.Empty, UnityEngine.WrapMode.Once, 0f, "player01@show_pose");                                  
 	public static readonly CCAnimationData INTRO_IN_B_B                    = new CCAnimationData ("intro_in_b", string.Empty, UnityEngine.WrapMode.Once, 0f, "player01@intro_in_b");                               
 	public static readonly CCAnimationData INTRO_SAY_B_B                   = new CCAnimationData ("intro_say_b", string.Empty, UnityEngine.WrapMode.Once, 0f, "player01@intro_say_b");                             
