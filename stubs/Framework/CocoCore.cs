@@ -173,9 +173,9 @@ namespace ZenmeNia
 	/// <summary>Items unlocked for a while by a rewarded video.</summary>
 	public class CocoDressStateModel
 	{
-		readonly HashSet<string> m_TempUnlockFlags = new HashSet<string>();
+		public HashSet<string> TempUnlockFlags { get; } = new HashSet<string>();
 
-		public void ClearTempUnlockFlags() { m_TempUnlockFlags.Clear(); }
+		public void ClearTempUnlockFlags() { TempUnlockFlags.Clear(); }
 	}
 
 	public class CocoGlobalRecordModel
