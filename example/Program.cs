@@ -105,6 +105,9 @@ public static class Program
             if (image.material != null)
                 text.Append(" material ").Append(image.material.name);
         }
+        ParticleSystem particles = t.GetComponent<ParticleSystem>();
+        if (particles != null && particles.isPlaying)
+            text.Append(" particles playing");
         Camera camera = t.GetComponent<Camera>();
         if (camera != null)
             text.Append(" depth ").Append(camera.depth);

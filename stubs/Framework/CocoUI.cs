@@ -134,6 +134,8 @@ namespace ZenmeNia
 		{
 			if (m_InDrag || !CocoMainController.Instance.TouchEnable)
 				return;
+			if (m_ScrollView == null)
+				m_ScrollView = GetComponentInParent<CocoScrollControl>();
 			m_InDrag = true;
 			m_EnableSetPos = false;
 			CurMoveType = DragMoveType.None;
