@@ -219,8 +219,9 @@ public static class ContestScene
 }
 
 /// <summary>
-/// The engine's animation of the dancer on the stage (the clips are not here): each clip it starts makes its feet hop
-/// three times in 1.5 s, 0.3, 1 and 2 units high, resting the last 0.1 s of each hop.
+/// The engine's animation of the dancer on the stage (the clips are not here): each clip it starts, other than the one
+/// it plays already, makes its feet hop three times in 1.5 s, 0.3, 1 and 2 units high, resting the last 0.1 s of each
+/// hop. The clip it came on the stage with does not count.
 /// </summary>
 public class StageRig : MonoBehaviour
 {
