@@ -1,5 +1,4 @@
 using UnityEngine;
-using ZenmeNia;
 
 /// <summary>
 /// The kinds of effect the player can throw on the stage during the dance, one layer of the effect panel each.
