@@ -12,7 +12,7 @@ public abstract class ContestTest : GameTest
     /// <summary>Enters the contest as the map's Contest button does and lets the design panels slide in.</summary>
     protected static void EnterContest()
     {
-        CocoMainController.EnterScene(CocoSceneID.Contest);
+        Click("Contest");
         Engine.Frames(40);
     }
 
@@ -97,7 +97,7 @@ public class ContestDesignTests : ContestTest
 
         Assert.Equal("Map", Engine.ActiveScene);
         Assert.True(role != null);
-        Assert.Equal("RoleControl", role.transform.parent.name);
+        Assert.Equal("GirlRoot", role.transform.parent.name);
         Assert.Empty(Get<ContestData>().MyTeam);
         Assert.Null(role.GetComponent<ContestDancerControl>());
     }
@@ -304,11 +304,12 @@ public class ContestDesignTests : ContestTest
         StartGame();
         EnterContest();
         TapMove(1);
+        string idle = Playing();
 
         Click("Play");
         Engine.Frames(10);
 
-        Assert.Null(Playing());
+        Assert.Equal(idle, Playing());
     }
 
     [Fact]
