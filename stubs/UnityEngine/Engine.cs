@@ -29,8 +29,6 @@ namespace UnityEngine
 
 		internal static List<GameObject> Objects { get { return s_Objects; } }
 
-		internal static double TimeNow { get { return s_Time; } }
-
 		/// <summary>The name of the scene loaded last.</summary>
 		public static string ActiveScene { get; private set; }
 

@@ -52,12 +52,6 @@ namespace UnityEngine
 			return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			T[] all = FindObjectsOfType<T>();
-			return all.Length > 0 ? all[0] : null;
-		}
-
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			List<T> list = new List<T>();

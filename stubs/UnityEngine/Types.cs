@@ -41,8 +41,6 @@ namespace UnityEngine
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 
 		public override string ToString() { return string.Format("({0:0.00}, {1:0.00})", x, y); }
@@ -110,7 +108,6 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Vector3 point;
 		public float distance;
 		public Collider collider;
 	}
@@ -128,8 +125,6 @@ namespace UnityEngine
 		public const float deltaTime = 1f / 60f;
 
 		public const float fixedDeltaTime = 0.02f;
-
-		public static float time { get { return (float)Engine.TimeNow; } }
 
 		public static int frameCount { get; internal set; }
 	}
@@ -279,7 +274,6 @@ namespace UnityEngine
 					return false;
 			}
 			hitInfo.distance = near;
-			hitInfo.point = ray.origin + ray.direction * near;
 			hitInfo.collider = this;
 			return true;
 		}
