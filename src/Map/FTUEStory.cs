@@ -9,39 +9,49 @@ namespace Game
         public abstract void Do(GameGenericSceneBase scene, GameGlobalData globalData);
     }
 
-    /// <summary>Puts the tutorial hand on a round button of the scene, found by name.</summary>
-    public class FTUEHandCircleEvent : FTUEEvent
+    /// <summary>A step that points the tutorial hand at a button of the scene, found by name.</summary>
+    public abstract class FTUEHandEvent : FTUEEvent
     {
-        public static Action<Transform> GuideHandToButton;
-
         readonly string m_ButtonName;
 
-        public FTUEHandCircleEvent(string buttonName)
+        protected FTUEHandEvent(string buttonName)
         {
             m_ButtonName = buttonName;
         }
 
-        public override void Do(GameGenericSceneBase scene, GameGlobalData globalData)
+        protected Transform Target(GameGenericSceneBase scene)
         {
-            GuideHandToButton(scene.transform.FindNode(m_ButtonName));
+            return scene.transform.FindNode(m_ButtonName);
         }
     }
 
-    /// <summary>Puts the tutorial hand on a square button of the scene, found by name.</summary>
-    public class FTUEHandRectEvent : FTUEEvent
+    /// <summary>Puts the tutorial hand on a round button.</summary>
+    public class FTUEHandCircleEvent : FTUEHandEvent
     {
         public static Action<Transform> GuideHandToButton;
 
-        readonly string m_ButtonName;
-
-        public FTUEHandRectEvent(string buttonName)
+        public FTUEHandCircleEvent(string buttonName) : base(buttonName)
         {
-            m_ButtonName = buttonName;
         }
 
         public override void Do(GameGenericSceneBase scene, GameGlobalData globalData)
         {
-            GuideHandToButton(scene.transform.FindNode(m_ButtonName));
+            GuideHandToButton(Target(scene));
+        }
+    }
+
+    /// <summary>Puts the tutorial hand on a square button.</summary>
+    public class FTUEHandRectEvent : FTUEHandEvent
+    {
+        public static Action<Transform> GuideHandToButton;
+
+        public FTUEHandRectEvent(string buttonName) : base(buttonName)
+        {
+        }
+
+        public override void Do(GameGenericSceneBase scene, GameGlobalData globalData)
+        {
+            GuideHandToButton(Target(scene));
         }
     }
 
