@@ -59,41 +59,39 @@ public class GlobalDataTests : GameTest
         Assert.Contains(Log, m => m.Contains("[GirlOther] NOT configured"));
     }
 
-    [Theory]
-    [InlineData(GameRoleID.Teacher, GameRoleID.Tallenor, CocoMakeupCategory.GirlHead, CocoMakeupCategory.GirlCloth)]
-    [InlineData(GameRoleID.Mark, GameRoleID.Mark, CocoMakeupCategory.BoyHead, CocoMakeupCategory.BoyCloth)]
-    public void AMissingRoleRecordIsMadeFromTheCurrentGenderAndSaved(GameRoleID current, GameRoleID made, CocoMakeupCategory head, CocoMakeupCategory cloth)
+    [Fact]
+    public void AMissingRoleRecordIsMadeForTheAskedRoleWithItsGenderAndSaved()
     {
+        StartGame();
         GameGlobalData data = Get<GameGlobalData>();
-        data.CurGameRoleId = current;
+        Assert.True(data.CurRoleIsGirl);
 
-        GameRoleDB info = data.curRoleInfos;
+        GameRoleDB mark = data.roleInfos(GameRoleID.Mark);
 
-        Assert.Equal(made, info.roleID);
-        Assert.Equal(made.ToString(), info.name);
-        GameRoleDB saved = Assert.Single(Saved().roleDB);
-        Assert.Equal(made, saved.roleID);
-        Assert.Equal(new[] { head, cloth }, saved.makeupData.ConvertAll(m => m.m_CurMakeupCategory));
+        Assert.Equal(GameRoleID.Mark, mark.roleID);
+        Assert.Equal("Mark", mark.name);
+        GameRoleDB saved = Assert.Single(Saved().roleDB, r => r.roleID == GameRoleID.Mark);
+        Assert.Equal(new[] { CocoMakeupCategory.BoyHead, CocoMakeupCategory.BoyCloth }, saved.makeupData.ConvertAll(m => m.m_CurMakeupCategory));
         Assert.All(saved.makeupData, m => Assert.Equal(0, m.m_Index));
+        Assert.Single(Saved().roleDB, r => r.roleID == GameRoleID.Tallenor);
     }
 
     [Fact]
     public void CreatingFromTheBasicRecordMovesTheRoleRecordToTheEndWithTheBasicFace()
     {
+        StartGame();
         GameGlobalData data = Get<GameGlobalData>();
         GameRoleStateModel model = Get<GameRoleStateModel>();
-        GameRoleDB basic = new GameRoleDB { roleID = GameRoleID.Tallenor, name = "Ava", eyeball = 1, eyebrow = 2, skincolor = 3,
-            facesize = 4, eyesize = 5, nosesie = 6, mouthsize = 7, headsize = 8, hairColorIndex = 9 };
-        model.roleBaiscDB.Add(basic);
         GameRoleDB girl = data.roleInfos(GameRoleID.Tallenor);
         girl.headsize = 5;
-        model.roleDB.Add(new GameRoleDB { roleID = GameRoleID.Mark });
+        Assert.NotSame(girl, model.roleDB[model.roleDB.Count - 1]);
 
-        Assert.Same(basic, data.roleBasicInfos(GameRoleID.Tallenor, true));
+        GameRoleDB basic = data.roleBasicInfos(GameRoleID.Tallenor, true);
 
-        Assert.Equal(2, model.roleDB.Count);
-        Assert.Same(girl, model.roleDB[1]);
-        Assert.Equal(new object[] { "Ava", 1, 2, 3, 4, 5, 6, 7, 0, 9, 2 }, new object[] { girl.name, girl.eyeball, girl.eyebrow, girl.skincolor,
+        Assert.Equal("Ava", basic.name);
+        Assert.Single(model.roleDB, r => r.roleID == GameRoleID.Tallenor);
+        Assert.Same(girl, model.roleDB[model.roleDB.Count - 1]);
+        Assert.Equal(new object[] { "Ava", 1, 0, 1, 1, 0, 2, 4, 0, -1, 2 }, new object[] { girl.name, girl.eyeball, girl.eyebrow, girl.skincolor,
             girl.facesize, girl.eyesize, girl.nosesie, girl.mouthsize, girl.headsize, girl.hairColorIndex, girl.makeupData.Count });
     }
 

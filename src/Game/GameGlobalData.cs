@@ -50,6 +50,7 @@ namespace Game
         {
             base.Init();
             _gameRoleStateModel = TallenorRoot.GetInstance<GameRoleStateModel>();
+            InitRoleData();
             InitPlayer();
             InitStoreData();
             InitGameRoleIDData();
@@ -337,16 +338,16 @@ namespace Game
             {
                 return role.roleID == pGameRoleID;
             });
-            // When no record exists, the new one takes its ID from the current role's gender
-            // (Tallenor or Mark), not from pGameRoleID. It starts with head and cloth index 0 and
-            // is saved at once. Indexing m_RoleIDDic works because InitPlayer registers both IDs.
+            // When no record exists, a new one is made for pGameRoleID with the head and cloth
+            // categories of its gender at index 0, and is saved at once.
             if (info == null)
             {
+                bool isGirl = GetRoleConfigSex(pGameRoleID) == RoleGender.Female;
                 info = new GameRoleDB();
-                info.roleID = CurRoleIsGirl ? GameRoleID.Tallenor : GameRoleID.Mark;
+                info.roleID = pGameRoleID;
                 info.name = m_RoleIDDic[info.roleID];
-                TallenorMakeupCategory headCategory = CurRoleIsGirl ? TallenorMakeupCategory.GirlHead : TallenorMakeupCategory.BoyHead;
-                TallenorMakeupCategory clothCategory = CurRoleIsGirl ? TallenorMakeupCategory.GirlCloth : TallenorMakeupCategory.BoyCloth;
+                TallenorMakeupCategory headCategory = isGirl ? TallenorMakeupCategory.GirlHead : TallenorMakeupCategory.BoyHead;
+                TallenorMakeupCategory clothCategory = isGirl ? TallenorMakeupCategory.GirlCloth : TallenorMakeupCategory.BoyCloth;
 
                 info.AddMakeupData(headCategory, 0);
                 info.AddMakeupData(clothCategory, 0);
