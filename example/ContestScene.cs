@@ -46,7 +46,7 @@ public static class ContestScene
         Host.Set(scroll, "m_GridGroup", Host.UI("Content", scroll.transform, -600, 0, typeof(GridLayoutGroup)).GetComponent<GridLayoutGroup>());
 
         GameObject back = Host.UI("Back", left, -200, 300);
-        Host.UI("BackIcon", back.transform);
+        Host.Set(Host.UI("BackIcon", back.transform, 0, 0, typeof(CocoUINormalButton)).GetComponent<CocoUINormalButton>(), "m_ButtonKey", "Back");
         Host.UI("BackTip", back.transform, 60, 0);
         GameObject music = Host.UI("Music", left, -200, -150, typeof(Image));
         GameObject done = Host.UI("Done", right, 200, 0);

@@ -28,6 +28,7 @@ public class ContestPlayDanceUIControl : GameView {
     TurnPanelControl _turnPanelControl;
 
     int time;
+    Coroutine recordCoroutine;
 
     [Inject]
     public ContestStepControlSignal stepSignal { get; set; }
@@ -86,8 +87,8 @@ public class ContestPlayDanceUIControl : GameView {
         // Paired with the removal in HideProgress; calling ShowProgress twice without hiding
         // subscribes twice and records each choice twice.
         effectControl.OnSelectEffect += OnSelectEffect;
-        // Each call starts another counter that resets time to 0 and is never stopped.
-        StartCoroutine(recordSelectEffect());
+        // The counter runs until HideProgress stops it.
+        recordCoroutine = StartCoroutine(recordSelectEffect());
     }
     public void HideProgress()
     {
@@ -95,6 +96,7 @@ public class ContestPlayDanceUIControl : GameView {
 
         LeanTween.moveLocalX(selectEffectPanel, 380, 0.5f).setEase(LeanTweenType.easeInCubic);
         effectControl.OnSelectEffect -= OnSelectEffect;
+        StopCoroutine(recordCoroutine);
 
     }
 

@@ -103,6 +103,19 @@ public class ContestDesignTests : ContestTest
     }
 
     [Fact]
+    public void AfterTheFirstTimeFlowTheBackButtonLeavesForTheMap()
+    {
+        StartGame();
+        Get<GameRecordStateModel>().MissionID = 5;
+        EnterContest();
+
+        Click("BackIcon");
+        Engine.Frames(3);
+
+        Assert.Equal("Map", Engine.ActiveScene);
+    }
+
+    [Fact]
     public void TheMoveListIsTheGirlsWithTheFirstTipAndNoWayBack()
     {
         StartGame();

@@ -191,6 +191,17 @@ public class ContestPlayTests : ContestTest
         // The progress showed 240 frames after Next; the count takes in that frame and the click's own.
         GameSceneEffectData choice = Assert.Single(Get<ContestData>().CurPlayerEffectData);
         Assert.Equal(new[] { 32, (int)ContestCategory.SceneEffect, 1 }, new[] { choice.m_Time, (int)choice.m_EffectCategory, choice.m_Index });
+
+        // A second dance in the same visit starts its own record and its own count.
+        Engine.Frames(480);
+        Open(ContestCategory.SceneEffect);
+        Click("Next");
+        Click("SceneEffect_0");
+        Engine.Frames(239 + 30);
+        Click("SceneEffect_1");
+
+        GameSceneEffectData second = Assert.Single(Get<ContestData>().CurPlayerEffectData);
+        Assert.Equal(new[] { 32, (int)ContestCategory.SceneEffect, 1 }, new[] { second.m_Time, (int)second.m_EffectCategory, second.m_Index });
     }
 
     [Fact]

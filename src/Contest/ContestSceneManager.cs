@@ -9,7 +9,8 @@ namespace Game
     /// <summary>
     /// Runs the contest: the current role comes on the stage as the main dancer of the player's team, then the player
     /// designs the routine (step DesignDance). The play button previews it; Next saves it and dances it (step
-    /// PlayDance): countdown, then each move in turn with its progress bar, then back to the design.
+    /// PlayDance): countdown, then each move in turn with its progress bar, then back to the design. Back
+    /// leaves for the map, as the back key does.
     /// </summary>
     public class ContestSceneManager : GameGenericSceneBase
     {
@@ -104,8 +105,12 @@ namespace Game
                     break;
                 case "Next":
                     contestData.SelectSkills.Clear();
+                    contestData.CurPlayerEffectData = new List<GameSceneEffectData>();
                     m_SelectDanceUI.SaveSelectSkill();
                     StartCoroutine(PlayDance());
+                    break;
+                case "Back":
+                    OnBackButtonClick();
                     break;
             }
         }
