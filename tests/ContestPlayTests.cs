@@ -181,27 +181,22 @@ public class ContestPlayTests : ContestTest
     public void ChoicesMadeDuringTheDanceAreStampedWithTheFramesSinceTheProgressShowed()
     {
         EnterWithRoutine();
-        Open(ContestCategory.SceneEffect);
-        Click("Next");
-        Click("SceneEffect_0");
-        Engine.Frames(239 + 30);
 
-        Click("SceneEffect_1");
+        // The second dance of the same visit starts its own record and its own count.
+        for (int dance = 0; dance < 2; dance++)
+        {
+            Open(ContestCategory.SceneEffect);
+            Click("Next");
+            Click("SceneEffect_0");
+            Engine.Frames(239 + 30);
 
-        // The progress showed 240 frames after Next; the count takes in that frame and the click's own.
-        GameSceneEffectData choice = Assert.Single(Get<ContestData>().CurPlayerEffectData);
-        Assert.Equal(new[] { 32, (int)ContestCategory.SceneEffect, 1 }, new[] { choice.m_Time, (int)choice.m_EffectCategory, choice.m_Index });
+            Click("SceneEffect_1");
 
-        // A second dance in the same visit starts its own record and its own count.
-        Engine.Frames(480);
-        Open(ContestCategory.SceneEffect);
-        Click("Next");
-        Click("SceneEffect_0");
-        Engine.Frames(239 + 30);
-        Click("SceneEffect_1");
-
-        GameSceneEffectData second = Assert.Single(Get<ContestData>().CurPlayerEffectData);
-        Assert.Equal(new[] { 32, (int)ContestCategory.SceneEffect, 1 }, new[] { second.m_Time, (int)second.m_EffectCategory, second.m_Index });
+            // The progress showed 240 frames after Next; the count takes in that frame and the click's own.
+            GameSceneEffectData choice = Assert.Single(Get<ContestData>().CurPlayerEffectData);
+            Assert.Equal(new[] { 32, (int)ContestCategory.SceneEffect, 1 }, new[] { choice.m_Time, (int)choice.m_EffectCategory, choice.m_Index });
+            Engine.Frames(480);
+        }
     }
 
     [Fact]
