@@ -153,9 +153,17 @@ public class ContestEffectControl : GameView {
 	{
 		GameObject layer = GetLayer(category);
 		// GetLayer returns null for an unknown category; if nothing is open that matches and
-		// nothing happens, otherwise the next steps dereference it.
+		// nothing happens, otherwise the next steps dereference it. A click back on the layer
+		// still sliding out cancels the pending switch and slides it back in.
 		if (layer == m_SelectedLayer)
+		{
+			if (layer != null)
+			{
+				LeanTween.cancel(layer);
+				LeanTween.moveLocalX(layer, 0, 0.3f).setEase(LeanTweenType.easeInSine);
+			}
 			return;
+		}
 
         float time=0;
 		if (m_SelectedLayer != null)

@@ -38,8 +38,8 @@ public class FootSoundControl : ContestEffect
             float now = item.position.y;
             
             // The armed flag and level are shared by all feet, so the first foot to land plays one
-            // sound for all.
-            if (canPlaySound&&now <= GroundPosY)
+            // sound for all; a foot that stays on the ground plays nothing.
+            if (canPlaySound&&recordLastFlowerPosY[i] > GroundPosY&&now <= GroundPosY)
             {
                 string soundFile= string.Format("sound_effect/{0}", soundName[curSoundLevel]);
                 TallenorAudio.PlaySound(soundFile);

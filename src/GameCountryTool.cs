@@ -45,8 +45,11 @@ public class GameCountryTool
     	string s = TallenorCommonAndroid.GetCurrentLanguage();
     	Debug.LogError("androidcountry:" + s);
     	string[] s_d = s.Split('_');
-    	// A string with no underscore makes this index throw, and a part shorter than two
-    	// characters makes Substring throw.
+    	// A string with no region of at least two characters keeps the default code.
+    	if (s_d.Length < 2 || s_d[1].Length < 2)
+    	{
+    		return "us";
+    	}
     	string s1 = s_d[1];
     	string countryCode = s1.Substring(0,2).ToLower();
     	return countryCode;

@@ -46,6 +46,7 @@ public class GameMapSceneManager : GameGenericSceneBase
     public GameMapUI m_mapUI;
 
     GameMapAnimationData m_animationData;
+    [SerializeField]
     RankPopupControl m_rankPopupControl;
     public Camera m_mainCamera;
     public Camera m_uiCamera;

@@ -42,16 +42,17 @@ public class ConfigTests : GameTest
     }
 
     [Theory]
-    [InlineData(null, "us")]
-    [InlineData("Android", "ca")]
-    public void TheCountryIsUsButOnAndroidTheLanguagesCountry(string platform, string country)
+    [InlineData(null, "fr_CA.UTF-8", "us")]
+    [InlineData("Android", "fr_CA.UTF-8", "ca")]
+    [InlineData("Android", "fr.UTF-8", "us")]
+    public void TheCountryIsUsButOnAndroidTheLanguagesCountry(string platform, string lang, string country)
     {
         string oldPlatform = Environment.GetEnvironmentVariable("GAME_PLATFORM");
         string oldLang = Environment.GetEnvironmentVariable("LANG");
         try
         {
             Environment.SetEnvironmentVariable("GAME_PLATFORM", platform);
-            Environment.SetEnvironmentVariable("LANG", "fr_CA.UTF-8");
+            Environment.SetEnvironmentVariable("LANG", lang);
             Assert.Equal(country, GameCountryTool.Instance.GetCountrySimpleName());
         }
         finally

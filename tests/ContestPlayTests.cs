@@ -254,6 +254,22 @@ public class ContestPlayTests : ContestTest
     }
 
     [Fact]
+    public void AFootThatStaysOnTheGroundPlaysNothingWhileTheOtherIsUp()
+    {
+        StartGame();
+        EnterContest();
+        Open(ContestCategory.BodyEffect);
+        Click("BodyEffect_2");
+        Engine.Frames(1);
+
+        Bone(CocoRoleBoneID.RightFoot).localPosition = new Vector3(0, 0.3f, 0);
+        Engine.Frames(5);
+        Assert.DoesNotContain(Log, l => l.StartsWith("Sound:"));
+        SetFeet(0);
+        Assert.Equal(new[] { "Sound: sound_effect/" + Sounds[0] }, Log.Where(l => l.StartsWith("Sound:")));
+    }
+
+    [Fact]
     public void FootParticlesPlayOnTheFrameAFootPassesDownThroughTheGround()
     {
         StartGame();

@@ -36,6 +36,10 @@ public class GlobalDataTests : GameTest
         Assert.Equal(0, savedRecord.GirlFans);
         Assert.Equal(7, savedRecord.BoyFans);
         Assert.Empty(savedRecord.BounsItemList);
+
+        // A role of the same gender keeps the totals where they are.
+        data.CurGameRoleId = GameRoleID.Judgment;
+        Assert.Equal(7, new GameRecordStateModel().BoyFans);
     }
 
     [Theory]

@@ -320,8 +320,8 @@ namespace Game
             }
 
             // The first-play tip needs at least one move config; with an empty or null list
-            // m_FirstSkillButton stays null.
-            if (recordStateModel.ShowCompleteTimes == 0)
+            // m_FirstSkillButton stays null and no tip shows.
+            if (recordStateModel.ShowCompleteTimes == 0 && m_FirstSkillButton != null)
                 m_FirstSkillButton.ShowTip();
             
             m_SkillItemScroll.InitSize();

@@ -521,11 +521,13 @@ namespace Game
         }
 
         /// <summary>
-        /// Swaps the girl and boy fan totals on every call, so two calls restore the original
-        /// values.
+        /// Swaps the girl and boy fan totals when the new role's gender differs from the current
+        /// one, so two calls restore the original values.
         /// </summary>
         public void InitFansData(RoleGender gender)
         {
+            if (gender == CurRoleGender)
+                return;
             int tValue = recordStateModel.GirlFans;
             recordStateModel.GirlFans = recordStateModel.BoyFans;
             recordStateModel.BoyFans = tValue;
