@@ -115,6 +115,14 @@ public class ContestPlayTests : ContestTest
         Assert.True(Shown("SceneLight", "Icon"));
         Assert.True(Shown("BodyEffect", "IconSelected"));
         Assert.Equal("BodyEffect_0", Find("Hand").transform.parent.name);
+
+        Click("SceneLight");
+        Engine.Frames(5);
+        Click("BodyEffect");
+        Engine.Frames(60);
+        Assert.Null(Host.Find("LightLayer"));
+        Assert.Equal(0, X("BodyLayer"));
+        Assert.True(Shown("BodyEffect", "IconSelected"));
     }
 
     [Fact]
