@@ -75,7 +75,7 @@ public class ContestEffectControl : GameView {
     {
         base.Start();
         Init();
-        CCPosition.SetLocal_X(transform, 300);
+        CCTransformExtensions.SetLocal_X(transform, 300);
     }
 
     public void Init()
