@@ -89,13 +89,13 @@ namespace Game
         {
             base.Start();
             Init();
-            // Starts every panel at its hidden position (same values as the hide constants) so the
-            // first ShowSkillUI slides them in from off screen.
-            m_SelectSkillTrans.transform.SetLocal_Y(84);
-            m_SkillsTrans.transform.SetLocal_Y(-200);
-            m_BackToStage.transform.SetLocal_X(-200);
-            m_SelectDone.transform.SetLocal_X(200);
-            _musicButton.transform.SetLocal_X(-200);
+            // Starts every panel at its hidden position so the first ShowSkillUI slides them in from
+            // off screen.
+            m_SelectSkillTrans.transform.SetLocal_Y(hidePosY);
+            m_SkillsTrans.transform.SetLocal_Y(hideSkillY);
+            m_BackToStage.transform.SetLocal_X(hideSideX);
+            m_SelectDone.transform.SetLocal_X(hideSideX1);
+            _musicButton.transform.SetLocal_X(hideSideX);
         }
 
         public void Init()
@@ -387,8 +387,8 @@ namespace Game
             }
         }
         /// <summary>
-        /// Shown/hidden local positions for the slide tweens; the hide values must match the
-        /// offsets set in Start.
+        /// Shown/hidden local positions for the slide tweens; Start also places the panels at the
+        /// hide values.
         /// </summary>
         const float showPosY = -73f;
         const float hidePosY = 84;
