@@ -42,16 +42,14 @@ public class GameCountryTool
     {
     	// The language string is expected in a form like "en_US", giving "us" after the split
     	// below.
-    	string s = TallenorCommonAndroid.GetCurrentLanguage();
-    	Debug.LogError("androidcountry:" + s);
-    	string[] s_d = s.Split('_');
+    	string language = TallenorCommonAndroid.GetCurrentLanguage();
+    	Debug.LogError("androidcountry:" + language);
+    	string[] languageParts = language.Split('_');
     	// A string with no region of at least two characters keeps the default code.
-    	if (s_d.Length < 2 || s_d[1].Length < 2)
+    	if (languageParts.Length < 2 || languageParts[1].Length < 2)
     	{
     		return "us";
     	}
-    	string s1 = s_d[1];
-    	string countryCode = s1.Substring(0,2).ToLower();
-    	return countryCode;
+    	return languageParts[1].Substring(0,2).ToLower();
     }
 }
