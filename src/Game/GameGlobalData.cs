@@ -239,8 +239,7 @@ namespace Game
         //数据统计方法//////////////////////////////////////////////////////////////////////////////////////////////////
         public static string GetFlurrySceneName(TallenorSceneID sceneID)
         {
-            string tName = "Map";
-            return tName;
+            return "Map";
         }
         public bool IsFlurrySceneLocked(TallenorSceneID sceneID)
         {
@@ -256,9 +255,7 @@ namespace Game
 
         public System.String GetFromOtherValue()
         {
-            String fromOther = String.Empty;
-            fromOther = GetSceneNameLock(BackToSceneID, CurSceneID, IsFlurrySceneLocked(CurSceneID));
-            return fromOther;
+            return GetSceneNameLock(BackToSceneID, CurSceneID, IsFlurrySceneLocked(CurSceneID));
 
         }
         /// <summary>
@@ -405,8 +402,7 @@ namespace Game
             }
             else
             {
-                GameCharacterMakeupData makeupCategory = new GameCharacterMakeupData(pData.Category, pData.m_Index);
-                makeupList.Add(makeupCategory);
+                makeupList.Add(new GameCharacterMakeupData(pData.Category, pData.m_Index));
             }
 
             _gameRoleStateModel.PublicSave();
