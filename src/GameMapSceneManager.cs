@@ -371,7 +371,7 @@ public class GameMapSceneManager : GameGenericSceneBase
     {
         // Taps over UI are ignored so that buttons on top of a character do not also open its
         // detail view.
-        if (CocoMainController.Instance.IsPointerOverUIObject((Vector2)Input.mousePosition))
+        if (CocoMainController.Instance.IsPointerOverUIObject(Input.mousePosition))
         {
             return;
         }
