@@ -135,12 +135,12 @@ public class RoleData
     public void AddMakeup(TallenorRoleEntity entity, GameRoleID roleID)
     {
         // Any role other than Tallenor takes the second set of categories.
-        bool boy = roleID == GameRoleID.Tallenor;
+        bool isTallenor = roleID == GameRoleID.Tallenor;
         // The category enum differs per role, so the same colour index lands in a different
         // category: for Tallenor skin is 31, hair 26, eye 2; otherwise 30, 27, 15.
-        TallenorMakeupCategory skinCategory = (TallenorMakeupCategory)(boy ? 31 : 30);
-        TallenorMakeupCategory hairCategory = (TallenorMakeupCategory)(boy ? 26 : 27);
-        TallenorMakeupCategory eyeCategory = (TallenorMakeupCategory)(boy ? 2 : 15);
+        TallenorMakeupCategory skinCategory = (TallenorMakeupCategory)(isTallenor ? 31 : 30);
+        TallenorMakeupCategory hairCategory = (TallenorMakeupCategory)(isTallenor ? 26 : 27);
+        TallenorMakeupCategory eyeCategory = (TallenorMakeupCategory)(isTallenor ? 2 : 15);
 
         List<GameCharacterMakeupData> makeupDataList = new List<GameCharacterMakeupData>();
         // Colour values are passed through unchecked; their valid range is left to the makeup
