@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using ZenmeNia;
 
-/// <summary>The map scene's jobs (issue 4), one test each, then the rules they rest on.</summary>
+/// <summary>The map scene: what a player does on it, one test each, then the rules they rest on.</summary>
 public class MapTests : GameTest
 {
     /// <summary>Saved state of an earlier run: a model's JSON in the data folder.</summary>
@@ -44,7 +44,6 @@ public class MapTests : GameTest
         Engine.Frames(2);
     }
 
-    // Job 1
     [Fact]
     public void EnteringTheMapPutsTheGirlInFrontTheBoyBehindBothOnIdleClips()
     {
@@ -104,7 +103,6 @@ public class MapTests : GameTest
         Assert.True(Shown("HeadHint"));
     }
 
-    // Job 2
     [Fact]
     public void ANewPlayersFirstMapTutorialPutsTheHandOnTheContestButton()
     {
@@ -160,7 +158,6 @@ public class MapTests : GameTest
         Assert.False(Shown("TrophyAnim"));
     }
 
-    // Job 3
     [Fact]
     public void SwitchingToTheBoyPutsHimInFrontAndLeavingTheMapDestroysTheGirl()
     {
@@ -219,7 +216,6 @@ public class MapTests : GameTest
         Assert.Equal("BoyRoot", Role("Mark").transform.parent.name);
     }
 
-    // Job 4
     [Fact]
     public void TappingTheFrontRoleOpensItsDetailView()
     {
@@ -264,7 +260,6 @@ public class MapTests : GameTest
         Assert.True(Shown("Top"));
     }
 
-    // Job 5
     [Fact]
     public void TheRoleButtonOpensTheDetailViewAndCloseRoleGoesBack()
     {
@@ -309,7 +304,6 @@ public class MapTests : GameTest
         Assert.Equal("Map", Engine.ActiveScene);
     }
 
-    // Job 6
     [Fact]
     public void TheContestButtonEntersTheContest()
     {
@@ -339,7 +333,6 @@ public class MapTests : GameTest
         Assert.DoesNotContain(Log, line => line.StartsWith("Enter scene: " + scene));
     }
 
-    // Job 7
     [Fact]
     public void TheBackKeyClosesTheDetailViewAndOnTheMapViewStaysOnTheMap()
     {
@@ -360,7 +353,6 @@ public class MapTests : GameTest
         Assert.DoesNotContain(Log, line => line.StartsWith("Enter scene"));
     }
 
-    // Job 8
     [Fact]
     public void ClosingTheMainStoreRefreshesTheSceneLocks()
     {
