@@ -42,9 +42,9 @@ namespace Game
 
         public static GameDanceSkillListItemButton Create(GameDanceSelectDanceUIControl uiControl, GameSkillsData skillData, Transform parent)
         {
-            var prefab = CocoLoad.Instantiate<GameDanceSkillListItemButton>(DanceSkillItemPrefabsPath, parent, CocoLoad.TransStayOption.Non);
-            prefab.InitInfo(uiControl, skillData);
-            return prefab;
+            var button = CocoLoad.Instantiate<GameDanceSkillListItemButton>(DanceSkillItemPrefabsPath, parent, CocoLoad.TransStayOption.Non);
+            button.InitInfo(uiControl, skillData);
+            return button;
         }
 
         public GameSkillsData DanceSkillData
