@@ -18,7 +18,7 @@ public static class ContestScene
         GameObject stage = Host.Make("Stage", root.transform, Vector3.zero, typeof(StageRig));
         GameObject effects = Host.Make("Effects", root.transform, Vector3.zero);
         Transform canvas = Host.UI("Canvas", root.transform).transform;
-        canvas.localScale = Vector3.one * (2 * 5 / 768f);
+        canvas.localScale = Vector3.one * (2 * 5 / GameGlobalData.SCREEN_STANDARD_HEIGHT);
         Transform top = Host.UI("Top", canvas, 0, 384).transform;
         Transform bottom = Host.UI("Bottom", canvas, 0, -384).transform;
         Transform left = Host.UI("Left", canvas, -683, 0).transform;
@@ -200,8 +200,8 @@ public static class ContestScene
         Effect<ContestEffect>("Interactive_0", 3, Vector3.zero, false);
     }
 
-    /// <summary>An effect that lives liftTime seconds; given bones, it keeps one object (with particles) on each.</summary>
-    static void Effect<T>(string name, float liftTime, Vector3 offset, bool flowY, params string[] bones) where T : ContestEffect
+    /// <summary>An effect that lives lifeTime seconds; given bones, it keeps one object (with particles) on each.</summary>
+    static void Effect<T>(string name, float lifeTime, Vector3 offset, bool flowY, params string[] bones) where T : ContestEffect
     {
         Resources.RegisterPrefab("Effect/" + name, () =>
         {
@@ -211,7 +211,7 @@ public static class ContestScene
             effect.flowY = flowY;
             effect.flowerBoneName = bones;
             Host.Set(effect, "flowerObject", Array.ConvertAll(bones, bone => Host.Make(bone, go.transform, Vector3.zero, typeof(ParticleSystem)).transform));
-            Host.Set(effect, "LiftTime", liftTime);
+            Host.Set(effect, "LiftTime", lifeTime);
             Host.Set(effect, "offSetPos", offset);
             return go;
         });
@@ -249,7 +249,7 @@ public class StageRig : MonoBehaviour
             return;
         int hop = (int)(m_Time / 0.5f);
         float t = m_Time - hop * 0.5f;
-        float y = hop < 3 && t < 0.4f ? Peaks[hop] * (float)Math.Sin(Math.PI * t / 0.4f) : 0;
+        float y = hop < Peaks.Length && t < 0.4f ? Peaks[hop] * (float)Math.Sin(Math.PI * t / 0.4f) : 0;
         foreach (CocoRoleBoneID foot in new[] { CocoRoleBoneID.LeftFoot, CocoRoleBoneID.RightFoot })
         {
             Transform bone = dancer.Body.GetBone(foot);

@@ -10,7 +10,7 @@ using ZenmeNia;
 public static class MapScene
 {
     /// <summary>768 UI units to the UI camera's height.</summary>
-    const float UIScale = 2 * 5f / 768;
+    const float UIScale = 2 * 5f / GameGlobalData.SCREEN_STANDARD_HEIGHT;
 
     public static void Build()
     {
