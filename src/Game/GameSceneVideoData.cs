@@ -5,11 +5,11 @@ using TabTale;
 
 namespace Game
 {
+    /// <summary>
+    /// Scene side of a recorded performance: stage, skills, timed effects and the picked song.
+    /// </summary>
     public class GameSceneVideoData
     {
-        /// <summary>
-        /// Scene side of a recorded performance: stage, skills, timed effects and the picked song.
-        /// </summary>
         public String[] m_CurDanceStageData;
         public List<GameSkillsData> m_CurPlayerSkillData;
         public List<GameSceneEffectData> m_CurPlayerEffectData;
