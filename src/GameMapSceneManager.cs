@@ -237,8 +237,8 @@ public class GameMapSceneManager : GameGenericSceneBase
         Transform tRoleRoot = m_globalData.CurRoleIsGirl ? m_GirlRoot : m_BoyRoot;
         _CurrentRole.transform.SetParent(tRoleRoot);
         _CurrentRole.transform.localEulerAngles = Vector3.zero;
-        // Front role: girl at scale 2.5, boy at 2. The back role below uses 1.3 for the girl and
-        // 1.1 for the boy, so the front role looks bigger.
+        // Front role: girl at scale 2.5, boy at 2. The back role below uses 1.1 for the girl and
+        // 1.3 for the boy, so the front role looks bigger.
         _CurrentRole.transform.localScale = m_globalData.CurRoleIsGirl ? Vector3.one * 2.5f : Vector3.one * 2f;
         Vector3 tLocalRolePos = m_globalData.CurRoleIsGirl ? new Vector3( -0.02f, -2.38f, 0): new Vector3(0.1f,-2.09f,0); 
         _CurrentRole.transform.localPosition = tLocalRolePos;
